@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Swipe input; CameraRelativeControl only holds it in a field.
+/// </summary>
+public class SwipeManager : MonoBehaviour {
+}
