@@ -485,9 +485,10 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text, GUIStyle style) => Button(position, new GUIContent(text), style);
 		public static bool Button(Rect position, GUIContent content, GUIStyle style)
 		{
-			Host.Draw(content.text);
 			position.x += Host.areaOffset.x;
 			position.y += Host.areaOffset.y;
+			Host.Draw(content.text);
+			Host.buttons.Add((content.text, position));
 			return Event.current.type == EventType.MouseUp && position.Contains(Event.current.mousePosition);
 		}
 		public static void DrawTexture(Rect position, Texture image) { if (image) Host.Draw("[" + image.name + "]"); }
