@@ -38,7 +38,7 @@ namespace UnityEngine
 		/// <summary>A new object of the original's name at the given place; its components are not copied.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			var go = new GameObject(original.name + "(Clone)");
+			var go = new GameObject(((original as Component)?.gameObject ?? original).name + "(Clone)");
 			go.transform.position = position;
 			go.transform.rotation = rotation;
 			return original is Component ? go.transform : go;

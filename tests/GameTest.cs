@@ -39,6 +39,14 @@ public abstract class GameTest
 	protected static T Add<T>(string name = null) where T : Component =>
 		Host.Placeholders(new GameObject(name ?? typeof(T).Name).AddComponent<T>());
 
+	/// <summary>The script on a new object with a collider, so that it can be touched.</summary>
+	protected static T AddTouchable<T>() where T : Component
+	{
+		var script = Add<T>();
+		script.gameObject.AddComponent<Collider>();
+		return script;
+	}
+
 	/// <summary>An object with a collider and that tag.</summary>
 	protected static GameObject Thing(string tag)
 	{
@@ -61,8 +69,7 @@ public abstract class GameTest
 	protected void BuildLevel()
 	{
 		Sounds = Add<musicSwitcher>();
-		Finish = Add<EndTimer2>();
-		Finish.gameObject.AddComponent<Collider>();
+		Finish = AddTouchable<EndTimer2>();
 		Finish.script2 = Finish;
 		var ads = new GameObject("Ads");
 		ads.AddComponent<unityAdsStart>();
@@ -95,8 +102,7 @@ public abstract class GameTest
 
 	protected ghost AddGhost()
 	{
-		var g = Add<ghost>();
-		g.gameObject.AddComponent<Collider>();
+		var g = AddTouchable<ghost>();
 		g.player = Player;
 		g.GUIscript2script = Gui;
 		g.CameraRelativeControlScript = Control;
