@@ -128,8 +128,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-		public bool CompareTag(string tag) => gameObject.CompareTag(tag);
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public Component[] GetComponentsInChildren(Type type) => gameObject.GetComponentsInChildren(type);
