@@ -294,7 +294,8 @@ namespace UnityEngine
 	{
 		public static int loadedLevel { get; set; }
 		public static string loadedLevelName { get; set; } = "";
-		public static bool genuine { get; set; } = true;
+		// No build is shown genuine here: only a test's own call sets it true.
+		public static bool genuine { get; set; }
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static void LoadLevel(string name) => Host.RecordLoad(name);
 		public static AsyncOperation LoadLevelAsync(int index)

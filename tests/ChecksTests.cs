@@ -10,7 +10,7 @@ public class ChecksTests : GameTest
 	[InlineData(true)]
 	public void A_changed_build_shows_its_popup_hides_the_controls_and_logs_the_screen(bool genuine)
 	{
-		Application.genuine = genuine;
+		if (genuine) Application.genuine = true;
 		Add<GoogleAnalytics>();
 		var check = Add<checkForAlter>();
 		check.Popup_ApkAltered.SetActive(false);

@@ -25,7 +25,7 @@ public abstract class GameTest
 		Screen.width = 800;
 		Screen.height = 480;
 		Screen.dpi = 160;
-		Application.genuine = true;
+		Application.genuine = false;
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		AudioListener.volume = 1;
 		scoreCounter.score = 0;
