@@ -9,8 +9,6 @@ public class PlayerTests : GameTest
 	{
 		new GameObject("PlayerSpawn").transform.position = new Vector3(10, 0, 5);
 		BuildLevel();
-		// The jump speed a level sets: at the default 8 the gravity added whole keeps the player down.
-		Control.jumpSpeed = 16;
 		Host.Step();
 		Assert.Equal(10, Player.transform.position.x, 3);
 		Player.SendMessage("MoveUp");
@@ -67,7 +65,6 @@ public class PlayerTests : GameTest
 	public void Animation_is_idle_then_crossfades_run_jump_run_on_landing_and_idle()
 	{
 		BuildLevel();
-		Control.jumpSpeed = 16;
 		Host.Step();
 		var anim = Player.GetComponent<Animation>();
 		Assert.True(anim.IsPlaying("idle"));

@@ -160,9 +160,10 @@ public class CameraRelativeControl : MonoBehaviour
 				_musicSwitcherWalk.SendMessage("AudioFootstepsStop");
 				BroadcastMessage("Move_Jump");
 			}
-			// Starts from the controller's current velocity and replaces only its vertical part.
+			// Starts from the controller's current velocity and replaces only its vertical part,
+			// which also offsets the whole gravity that Update adds, so the jump leaves at jumpSpeed.
 			velocity = character.velocity;
-			velocity.y = jumpSpeed;
+			velocity.y = jumpSpeed - Physics.gravity.y;
 			isJump = true;
 		}
 	}
