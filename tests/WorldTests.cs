@@ -41,6 +41,19 @@ public class WorldTests : GameTest
 		Assert.False(gems[0]);
 	}
 
+	[Fact]
+	public void Shield_ends_when_the_level_reloads_during_it()
+	{
+		BuildLevel();
+		var gem = AddTouchable<GemBlue>();
+		gem.musicSwitcherScript = Sounds;
+		Host.Step();
+		Host.Trigger(Player, gem.gameObject);
+		Host.Run(5);
+		Host.LoadScene("level1", 1);
+		Assert.False(GemBlue.shieldOnBool);
+	}
+
 	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]

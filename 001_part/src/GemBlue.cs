@@ -84,6 +84,13 @@ public class GemBlue : MonoBehaviour {
 		
 	}
 
+	// The shield this gem gave ends with it if ShieldOff could not finish, as when the level reloads.
+	void OnDestroy()
+	{
+		if (RotateFromGem && shouldFlyUp)
+			shieldOnBool = false;
+	}
+
 	IEnumerator ShieldOff()
 	{
 		yield return new WaitForSeconds(20); 
