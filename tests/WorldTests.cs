@@ -140,7 +140,7 @@ public class WorldTests : GameTest
 		BuildLevel();
 		var g = AddGhost();
 		Host.Step();
-		if (saved) Gui.SavedFromGhost = true;
+		if (saved) { Host.Trigger(Player, g.gameObject); Host.Run(1.5f); Gui.UnityAdsNoSave(); }
 		else Gui.PlayerKilled = true;
 		Host.Run(3.5f);
 		Assert.Equal(!saved, (bool)g.ghost_parent);

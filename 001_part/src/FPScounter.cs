@@ -27,7 +27,7 @@ public class FPScounter : MonoBehaviour {
 		timeleft -= Time.deltaTime;
 		// Per-frame rate scaled by timeScale, e.g. 0.02 s at scale 1 adds 50; a timeScale of 0
 		// adds nothing.
-		accum += Time.timeScale/Time.deltaTime;
+		accum += Time.deltaTime > 0 ? Time.timeScale/Time.deltaTime : 0;
 		++frames;
 		
 		if( timeleft <= 0.0f )

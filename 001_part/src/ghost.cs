@@ -43,7 +43,7 @@ public class ghost : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (GUIscript2script.SavedFromGhost)
+		if (GUIscript2script.SavedFromGhost && triggeredGhost)
 		{
 			ContinueDestroyGhost();
 		}
