@@ -28,6 +28,8 @@ public class ChecksTests : GameTest
 	[InlineData(1080, 160, 979)]
 	[InlineData(1080, 480, 972)]
 	[InlineData(1280, 320, 1168)]
+	[InlineData(1080, 240, 996)]
+	[InlineData(480, 0, 424)]
 	public void Banner_separator_sits_under_the_banner_for_the_screen_height_and_dpi(int height, float dpi, float y)
 	{
 		Screen.height = height;

@@ -46,19 +46,20 @@ public class smartBannerSeparator : MonoBehaviour {
 
     int CalculateBannerHeight()
     {
-        // The density factor is rounded to a whole number, so a 240 dpi screen scales by 2 and
-        // below 80 dpi gives 0.
-        if(Screen.height <= 400 * Mathf.RoundToInt(Screen.dpi / 160f))
+        // The density factor keeps its fraction, so a 240 dpi screen scales by 1.5; a dpi of 0
+        // (unknown) counts as 160.
+        float density = (Screen.dpi > 0 ? Screen.dpi : 160) / 160f;
+        if(Screen.height <= 400 * density)
         {
-            return 32 * Mathf.RoundToInt(Screen.dpi / 160f);
+            return Mathf.RoundToInt(32 * density);
         }
-        else if(Screen.height <= 720 * Mathf.RoundToInt(Screen.dpi / 160f))
+        else if(Screen.height <= 720 * density)
         {
-            return 50 * Mathf.RoundToInt(Screen.dpi / 160f);
+            return Mathf.RoundToInt(50 * density);
         }
         else
         {
-            return 90 * Mathf.RoundToInt(Screen.dpi / 160f);
+            return Mathf.RoundToInt(90 * density);
         }
     }
 
