@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -142,7 +140,7 @@ public class GUIscript2 : MonoBehaviour
 				AchvMenuOffScript = false;
 			}
 			SumTotalScore = PlayerPrefs.GetInt("SaveTotalScore");
-			GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 21), (float)(Screen.height / 2) - (float)Screen.height / 2f, (float)(Screen.width / 2), (float)(Screen.height / 6)), new GUIContent(RuntimeServices.Coerce(" " + SumTotalScore, typeof(string)) as string), buttonStajl);
+			GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 21), (float)(Screen.height / 2) - (float)Screen.height / 2f, (float)(Screen.width / 2), (float)(Screen.height / 6)), new GUIContent(" " + SumTotalScore), buttonStajl);
 		}
 		if (chooseLevel)
 		{
@@ -160,7 +158,7 @@ public class GUIscript2 : MonoBehaviour
 					cookiesConsentBannerGui.SetActive(true);
 				}
 			}
-			GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 21), (float)(Screen.height / 2) - (float)Screen.height / 2f, (float)(Screen.width / 2), (float)(Screen.height / 6)), new GUIContent(RuntimeServices.Coerce(" " + SumTotalScore, typeof(string)) as string), buttonStajl);
+			GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 21), (float)(Screen.height / 2) - (float)Screen.height / 2f, (float)(Screen.width / 2), (float)(Screen.height / 6)), new GUIContent(" " + SumTotalScore), buttonStajl);
 			if (Event.current.type == EventType.KeyDown && Event.current.keyCode == KeyCode.Escape)
 			{
 				chooseLevel = false;
@@ -195,7 +193,7 @@ public class GUIscript2 : MonoBehaviour
 		// ended.
 		if (!scriptEndTimer.EndOfLevel && !(whatLevelIsLoaded == "menu"))
 		{
-			displayRedGemPoints = string.Format(RuntimeServices.Coerce("{0}", typeof(string)) as string, scoreCounter.score);
+			displayRedGemPoints = string.Format("{0}", scoreCounter.score);
 			scoreText_new.text = displayRedGemPoints;
 			if (GUI.Button(new Rect((float)Screen.width / 85.4f, (float)(Screen.height / 6), (float)PlayPauseWidth, (float)PlayPauseHeight), string.Empty, pauseStyleSwitch))
 			{
@@ -307,12 +305,12 @@ public class GUIscript2 : MonoBehaviour
 		}
 		// The same overlay is drawn for a running async load or for the callback path; fullHD only
 		// doubles the label box from 100 to 200 pixels.
-		if ((!RuntimeServices.EqualityOperator(async, null) || loadingScreenBool) && !fullHD)
+		if ((async != null || loadingScreenBool) && !fullHD)
 		{
 			GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), loadingBackground);
 			GUI.Label(new Rect((float)(Screen.width / 2 - 50), (float)(Screen.height / 2 - 50), (float)100, (float)100), "LOADING", loading);
 		}
-		if ((!RuntimeServices.EqualityOperator(async, null) || loadingScreenBool) && fullHD)
+		if ((async != null || loadingScreenBool) && fullHD)
 		{
 			GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), loadingBackground);
 			GUI.Label(new Rect((float)(Screen.width / 2 - 100), (float)(Screen.height / 2 - 100), (float)200, (float)200), "LOADING", loading);
@@ -703,7 +701,7 @@ public class GUIscript2 : MonoBehaviour
 			AchvMenuOffScript = false;
 		}
 		SumTotalScore = PlayerPrefs.GetInt("SaveTotalScore");
-		GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 21), (float)(Screen.height / 2) - (float)Screen.height / 2f, (float)(Screen.width / 2), (float)(Screen.height / 6)), new GUIContent(RuntimeServices.Coerce(" " + SumTotalScore, typeof(string)) as string), buttonStajl);
+		GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 21), (float)(Screen.height / 2) - (float)Screen.height / 2f, (float)(Screen.width / 2), (float)(Screen.height / 6)), new GUIContent(" " + SumTotalScore), buttonStajl);
 	}
 
 	/// <summary>
