@@ -21,7 +21,7 @@ public class GUIscript2 : MonoBehaviour
 		// keeps the muted branch of SoundsMute from running again on startup.
 		if (PlayerPrefs.HasKey("Mute"))
 		{
-			AudioListener.volume = (float)0;
+			AudioListener.volume = 0;
 			isMuted = true;
 			stopMassMute = true;
 		}
@@ -32,10 +32,10 @@ public class GUIscript2 : MonoBehaviour
 		chooseLevel = false;
 		stopMassPause = false;
 		rateSwitch = false;
-		Time.timeScale = (float)1;
+		Time.timeScale = 1;
 		// menuStart is turned on only in the menu scene, which gates the Escape-to-quit and mute
 		// button in OnGUI.
-		if (!(whatLevelIsLoaded == "menu"))
+		if (whatLevelIsLoaded != "menu")
 		{
 			return;
 		}
@@ -44,7 +44,6 @@ public class GUIscript2 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (whatLevelIsLoaded == "menu")
 		{
 			SoundsMute();
@@ -63,7 +62,7 @@ public class GUIscript2 : MonoBehaviour
 		if (!pausefunction && !stopMassPause)
 		{
 			stopMassPause = true;
-			Time.timeScale = (float)1;
+			Time.timeScale = 1;
 			pauseStyleSwitch = pauseStyle;
 			exitToMM = false;
 		}
@@ -72,13 +71,13 @@ public class GUIscript2 : MonoBehaviour
 			if (pausefunction && stopMassPause)
 			{
 				stopMassPause = false;
-				Time.timeScale = (float)0;
+				Time.timeScale = 0;
 				pauseStyleSwitch = playStyle;
 			}
 		}
 		// Escape in a level pauses the game and opens the exit dialog; in the menu scene Escape is
 		// handled in OnGUI instead, where it quits or closes the open submenu.
-		if (Input.GetKeyUp(KeyCode.Escape) == flag && !(whatLevelIsLoaded == "menu"))
+		if (Input.GetKeyUp(KeyCode.Escape) && whatLevelIsLoaded != "menu")
 		{
 			pausefunction = true;
 			exitToMM = true;
@@ -93,7 +92,7 @@ public class GUIscript2 : MonoBehaviour
 		{
 			Application.Quit();
 		}
-		if (whatLevelIsLoaded == "menu" && menuStart && GUI.Button(new Rect((float)Screen.width / 1.1f, (float)(Screen.height / 48), (float)MuteWidth, (float)MuteHeight), string.Empty, soundStyleSwitch))
+		if (whatLevelIsLoaded == "menu" && menuStart && GUI.Button(new Rect(Screen.width / 1.1f, Screen.height / 48, MuteWidth, MuteHeight), string.Empty, soundStyleSwitch))
 		{
 			isMuted = !isMuted;
 		}
@@ -140,7 +139,7 @@ public class GUIscript2 : MonoBehaviour
 				AchvMenuOffScript = false;
 			}
 			SumTotalScore = PlayerPrefs.GetInt("SaveTotalScore");
-			GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 21), (float)(Screen.height / 2) - (float)Screen.height / 2f, (float)(Screen.width / 2), (float)(Screen.height / 6)), new GUIContent(" " + SumTotalScore), buttonStajl);
+			GUI.Label(new Rect(Screen.width / 2 - Screen.width / 21, Screen.height / 2 - Screen.height / 2f, Screen.width / 2, Screen.height / 6), new GUIContent(" " + SumTotalScore), buttonStajl);
 		}
 		if (chooseLevel)
 		{
@@ -158,7 +157,7 @@ public class GUIscript2 : MonoBehaviour
 					cookiesConsentBannerGui.SetActive(true);
 				}
 			}
-			GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 21), (float)(Screen.height / 2) - (float)Screen.height / 2f, (float)(Screen.width / 2), (float)(Screen.height / 6)), new GUIContent(" " + SumTotalScore), buttonStajl);
+			GUI.Label(new Rect(Screen.width / 2 - Screen.width / 21, Screen.height / 2 - Screen.height / 2f, Screen.width / 2, Screen.height / 6), new GUIContent(" " + SumTotalScore), buttonStajl);
 			if (Event.current.type == EventType.KeyDown && Event.current.keyCode == KeyCode.Escape)
 			{
 				chooseLevel = false;
@@ -177,7 +176,7 @@ public class GUIscript2 : MonoBehaviour
 		}
 		// One back button serves every submenu. From HighScoresWindow it steps back to
 		// HighScoreMenu; from anywhere else it returns to the main menu.
-		if ((chooseLevel || CreditsMenu || HighScoreMenu || HighScoresWindow || RateMenu || AchievementsMenu || SettingsMenu || UnlockMenu) && GUI.Button(new Rect((float)Screen.width / 85.4f, (float)(Screen.height / 48), (float)Screen.width / 13.34f, (float)Screen.height / 7.5f), string.Empty, pauseStyleSwitch))
+		if ((chooseLevel || CreditsMenu || HighScoreMenu || HighScoresWindow || RateMenu || AchievementsMenu || SettingsMenu || UnlockMenu) && GUI.Button(new Rect(Screen.width / 85.4f, Screen.height / 48, Screen.width / 13.34f, Screen.height / 7.5f), string.Empty, pauseStyleSwitch))
 		{
 			if (HighScoresWindow)
 			{
@@ -191,28 +190,28 @@ public class GUIscript2 : MonoBehaviour
 		}
 		// The in-level HUD and popups draw only outside the menu and while the level has not
 		// ended.
-		if (!scriptEndTimer.EndOfLevel && !(whatLevelIsLoaded == "menu"))
+		if (!scriptEndTimer.EndOfLevel && whatLevelIsLoaded != "menu")
 		{
 			displayRedGemPoints = string.Format("{0}", scoreCounter.score);
 			scoreText_new.text = displayRedGemPoints;
-			if (GUI.Button(new Rect((float)Screen.width / 85.4f, (float)(Screen.height / 6), (float)PlayPauseWidth, (float)PlayPauseHeight), string.Empty, pauseStyleSwitch))
+			if (GUI.Button(new Rect(Screen.width / 85.4f, Screen.height / 6, PlayPauseWidth, PlayPauseHeight), string.Empty, pauseStyleSwitch))
 			{
 				pausefunction = !pausefunction;
 				exitToMM = true;
 			}
 			if (exitToMM)
 			{
-				GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), askingBackgr);
-				GUILayout.BeginArea(new Rect((float)(Screen.width / 2) - (float)Screen.width / 2.4f, (float)(Screen.height / 2) - (float)Screen.height / 2.4f, (float)Screen.width / 1.2f, (float)Screen.height / 1.2f), string.Empty, asking);
-				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-				if (GUI.Button(new Rect((float)(Screen.width / 30), (float)Screen.height / 4.2f, (float)Screen.width / 2.6f, (float)Screen.height / 2.8f), "MAIN MENU", yesno))
+				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), askingBackgr);
+				GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 2.4f, Screen.height / 2 - Screen.height / 2.4f, Screen.width / 1.2f, Screen.height / 1.2f), string.Empty, asking);
+				GUILayout.BeginHorizontal();
+				if (GUI.Button(new Rect(Screen.width / 30, Screen.height / 4.2f, Screen.width / 2.6f, Screen.height / 2.8f), "MAIN MENU", yesno))
 				{
 					// Index 0 loads at once; the script2 component on the end timer is disabled in
 					// the same click.
 					StartCoroutine(LoadALevel(0));
-					((Behaviour)scriptEndTimer.script2).enabled = false;
+					scriptEndTimer.script2.enabled = false;
 				}
-				if (GUI.Button(new Rect((float)Screen.width / 2.6f + (float)(Screen.width / 30) + 2, (float)Screen.height / 4.2f, (float)Screen.width / 2.6f, (float)Screen.height / 2.8f), "RESUME", yesno))
+				if (GUI.Button(new Rect(Screen.width / 2.6f + Screen.width / 30 + 2, Screen.height / 4.2f, Screen.width / 2.6f, Screen.height / 2.8f), "RESUME", yesno))
 				{
 					exitToMM = false;
 					pausefunction = false;
@@ -222,24 +221,24 @@ public class GUIscript2 : MonoBehaviour
 			}
 			if (PopupKilledNoSave)
 			{
-				GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), askingBackgr);
-				GUILayout.BeginArea(new Rect((float)(Screen.width / 2) - (float)Screen.width / 2.4f, (float)(Screen.height / 2) - (float)Screen.height / 2.4f, (float)Screen.width / 1.2f, (float)Screen.height / 1.2f), string.Empty, asking);
-				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), askingBackgr);
+				GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 2.4f, Screen.height / 2 - Screen.height / 2.4f, Screen.width / 1.2f, Screen.height / 1.2f), string.Empty, asking);
+				GUILayout.BeginHorizontal();
 				// Setting pausefunction on every OnGUI call keeps the game frozen for as long as
 				// the popup shows, because Update applies timeScale 0 on the next frame.
 				pausefunction = true;
-				GUI.Label(new Rect((float)Screen.width / 3f, (float)(Screen.height / 20), (float)Screen.width / 2.6f, (float)Screen.height / 3.8f), new GUIContent("GHOST!"), buttonStajl);
+				GUI.Label(new Rect(Screen.width / 3f, Screen.height / 20, Screen.width / 2.6f, Screen.height / 3.8f), new GUIContent("GHOST!"), buttonStajl);
 				// In this popup the gem button is inert; a 35% background texture is drawn over it
 				// so it looks disabled.
-				if (GUI.Button(new Rect((float)Screen.width / 4.2f, (float)(Screen.height / 2), (float)Screen.width / 2.6f, (float)Screen.height / 3.8f), new GUIContent("20\nSAVE ME", RedGemTexGrey), yesno))
+				if (GUI.Button(new Rect(Screen.width / 4.2f, Screen.height / 2, Screen.width / 2.6f, Screen.height / 3.8f), new GUIContent("20\nSAVE ME", RedGemTexGrey), yesno))
 				{
 				}
-				GUI.DrawTexture(new Rect((float)Screen.width / 4.2f, (float)(Screen.height / 2), (float)Screen.width / 2.6f, (float)Screen.height / 3.8f), askingBackgr_35op);
-				if (GUI.Button(new Rect((float)(Screen.width / 30), (float)Screen.height / 5.4f, (float)Screen.width / 2.6f, (float)Screen.height / 3.8f), new GUIContent("WATCH VIDEO TO SAVE ME", tvAd), yesno))
+				GUI.DrawTexture(new Rect(Screen.width / 4.2f, Screen.height / 2, Screen.width / 2.6f, Screen.height / 3.8f), askingBackgr_35op);
+				if (GUI.Button(new Rect(Screen.width / 30, Screen.height / 5.4f, Screen.width / 2.6f, Screen.height / 3.8f), new GUIContent("WATCH VIDEO TO SAVE ME", tvAd), yesno))
 				{
 					_unityAdsStart.SendMessage("ShowUnityAd");
 				}
-				if (GUI.Button(new Rect((float)Screen.width / 2.6f + (float)(Screen.width / 30) + 2, (float)Screen.height / 5.4f, (float)Screen.width / 2.6f, (float)Screen.height / 3.8f), new GUIContent("RESTART"), yesno))
+				if (GUI.Button(new Rect(Screen.width / 2.6f + Screen.width / 30 + 2, Screen.height / 5.4f, Screen.width / 2.6f, Screen.height / 3.8f), new GUIContent("RESTART"), yesno))
 				{
 					// Restart here only sets PlayerKilled and closes the popup; this script does
 					// not reload the scene in this branch, unlike the RESTART in
@@ -253,18 +252,18 @@ public class GUIscript2 : MonoBehaviour
 			}
 			if (PopupKilledSaveMe)
 			{
-				GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), askingBackgr);
-				GUILayout.BeginArea(new Rect((float)(Screen.width / 2) - (float)Screen.width / 2.4f, (float)(Screen.height / 2) - (float)Screen.height / 2.4f, (float)Screen.width / 1.2f, (float)Screen.height / 1.2f), string.Empty, asking);
-				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), askingBackgr);
+				GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 2.4f, Screen.height / 2 - Screen.height / 2.4f, Screen.width / 1.2f, Screen.height / 1.2f), string.Empty, asking);
+				GUILayout.BeginHorizontal();
 				pausefunction = true;
-				GUI.Label(new Rect((float)Screen.width / 3f, (float)(Screen.height / 20), (float)Screen.width / 2.6f, (float)Screen.height / 3.8f), new GUIContent("GHOST!"), buttonStajl);
-				if (GUI.Button(new Rect((float)(Screen.width / 30), (float)Screen.height / 5.4f, (float)Screen.width / 2.6f, (float)Screen.height / 3.8f), new GUIContent("WATCH VIDEO TO SAVE ME", tvAd), yesno))
+				GUI.Label(new Rect(Screen.width / 3f, Screen.height / 20, Screen.width / 2.6f, Screen.height / 3.8f), new GUIContent("GHOST!"), buttonStajl);
+				if (GUI.Button(new Rect(Screen.width / 30, Screen.height / 5.4f, Screen.width / 2.6f, Screen.height / 3.8f), new GUIContent("WATCH VIDEO TO SAVE ME", tvAd), yesno))
 				{
 					_unityAdsStart.SendMessage("ShowUnityAd");
 				}
 				// Paying gems closes the popup, sets SavedFromGhost, resumes, subtracts the score
 				// and sends an event message to the ads object.
-				if (GUI.Button(new Rect((float)Screen.width / 4.2f, (float)(Screen.height / 2), (float)Screen.width / 2.6f, (float)Screen.height / 3.8f), new GUIContent("20\nSAVE ME", RedGemTex), yesno))
+				if (GUI.Button(new Rect(Screen.width / 4.2f, Screen.height / 2, Screen.width / 2.6f, Screen.height / 3.8f), new GUIContent("20\nSAVE ME", RedGemTex), yesno))
 				{
 					PopupKilledSaveMe = false;
 					SavedFromGhost = true;
@@ -272,7 +271,7 @@ public class GUIscript2 : MonoBehaviour
 					scoreCounter.SubtractScore();
 					_unityAdsStart.SendMessage("SaveMe20p_GA");
 				}
-				if (GUI.Button(new Rect((float)Screen.width / 2.6f + (float)(Screen.width / 30) + 2, (float)Screen.height / 5.4f, (float)Screen.width / 2.6f, (float)Screen.height / 3.8f), new GUIContent("RESTART", returnTex), yesno))
+				if (GUI.Button(new Rect(Screen.width / 2.6f + Screen.width / 30 + 2, Screen.height / 5.4f, Screen.width / 2.6f, Screen.height / 3.8f), new GUIContent("RESTART", returnTex), yesno))
 				{
 					Application.LoadLevel(whatLevelIsLoaded);
 				}
@@ -282,21 +281,21 @@ public class GUIscript2 : MonoBehaviour
 		}
 		if (NeedGemsPopup)
 		{
-			GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - Screen.width / 4), (float)(Screen.height / 2) - (float)Screen.height / 4.8f, (float)(Screen.width / 2), (float)Screen.height / 2.4f), "YOU NEED MORE GEMS!", asking);
-			GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-			if (GUI.Button(new Rect((float)(Screen.width / 8), (float)Screen.height / 7.4f, (float)(Screen.width / 4), (float)Screen.height / 4.8f), "OK", yesno))
+			GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 4, Screen.height / 2 - Screen.height / 4.8f, Screen.width / 2, Screen.height / 2.4f), "YOU NEED MORE GEMS!", asking);
+			GUILayout.BeginHorizontal();
+			if (GUI.Button(new Rect(Screen.width / 8, Screen.height / 7.4f, Screen.width / 4, Screen.height / 4.8f), "OK", yesno))
 			{
 				NeedGemsPopup = false;
 			}
-			GUI.DrawTexture(new Rect((float)Screen.width / 4.8f, (float)(Screen.height / 34), (float)Screen.width / 13.34f, (float)Screen.height / 7.5f), RedGemTex);
+			GUI.DrawTexture(new Rect(Screen.width / 4.8f, Screen.height / 34, Screen.width / 13.34f, Screen.height / 7.5f), RedGemTex);
 			GUILayout.EndHorizontal();
 			GUILayout.EndArea();
 		}
 		if (LackOfInternetPopup)
 		{
-			GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - Screen.width / 4), (float)(Screen.height / 2) - (float)Screen.height / 4.8f, (float)(Screen.width / 2), (float)Screen.height / 2.4f), "NO INTERNET CONNECTION OR ADS\nTO BE DISPLAYED. SORRY", asking);
-			GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-			if (GUI.Button(new Rect((float)(Screen.width / 8), (float)Screen.height / 7.4f, (float)(Screen.width / 4), (float)Screen.height / 4.8f), "OK", yesno))
+			GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 4, Screen.height / 2 - Screen.height / 4.8f, Screen.width / 2, Screen.height / 2.4f), "NO INTERNET CONNECTION OR ADS\nTO BE DISPLAYED. SORRY", asking);
+			GUILayout.BeginHorizontal();
+			if (GUI.Button(new Rect(Screen.width / 8, Screen.height / 7.4f, Screen.width / 4, Screen.height / 4.8f), "OK", yesno))
 			{
 				LackOfInternetPopup = false;
 			}
@@ -307,13 +306,13 @@ public class GUIscript2 : MonoBehaviour
 		// doubles the label box from 100 to 200 pixels.
 		if ((async != null || loadingScreenBool) && !fullHD)
 		{
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), loadingBackground);
-			GUI.Label(new Rect((float)(Screen.width / 2 - 50), (float)(Screen.height / 2 - 50), (float)100, (float)100), "LOADING", loading);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), loadingBackground);
+			GUI.Label(new Rect(Screen.width / 2 - 50, Screen.height / 2 - 50, 100, 100), "LOADING", loading);
 		}
 		if ((async != null || loadingScreenBool) && fullHD)
 		{
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), loadingBackground);
-			GUI.Label(new Rect((float)(Screen.width / 2 - 100), (float)(Screen.height / 2 - 100), (float)200, (float)200), "LOADING", loading);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), loadingBackground);
+			GUI.Label(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 100, 200, 200), "LOADING", loading);
 		}
 	}
 
@@ -375,7 +374,7 @@ public class GUIscript2 : MonoBehaviour
 				PlayerPrefs.SetString("Mute", "Muting");
 				soundStyleSwitch = soundStyleMuted;
 				stopMassMute = false;
-				AudioListener.volume = (float)0;
+				AudioListener.volume = 0;
 				muteForGA = true;
 			}
 		}
@@ -409,10 +408,10 @@ public class GUIscript2 : MonoBehaviour
 				Map2DPointer.SetActive(false);
 				MapRadar.SetActive(false);
 				MapFunctionStop = false;
-				Map2DCamera.transform.parent.position = new Vector3((float)0, (float)0, (float)0);
+				Map2DCamera.transform.parent.position = Vector3.zero;
 				if (enableOrtoStartValue)
 				{
-					((Component)TouchCameraScript).GetComponent<Camera>().orthographicSize = TouchCameraScript.ortoStartValue;
+					TouchCameraScript.GetComponent<Camera>().orthographicSize = TouchCameraScript.ortoStartValue;
 				}
 			}
 		}
@@ -548,7 +547,7 @@ public class GUIscript2 : MonoBehaviour
 
 	/// <summary>
 	/// Sizes come from resolution bands that are checked in order. A resolution that fits no band,
-	/// such as 1024x400 or 1280x720, keeps the constructor defaults and the inspector font sizes.
+	/// such as 1024x400, keeps the constructor defaults and the inspector font sizes.
 	/// Only the band wider than 1280 and taller than 720 sets fullHD. speed is set only in the two
 	/// largest bands.
 	/// </summary>
@@ -616,15 +615,13 @@ public class GUIscript2 : MonoBehaviour
 					askingRate.fontSize = 35;
 					procenty.fontSize = 33;
 					loading.fontSize = 78;
-					heightCredits = (float)Screen.height * 3.8f;
+					heightCredits = Screen.height * 3.8f;
 					speed = 30;
 				}
 				else
 				{
-					// 1280x720 falls through every band: the band before it needs a height of at
-					// least 600 with a width of at least 1025 (1280 meets that), but a height at
-					// or below 800 and 720 meets that as well, so 1280x720 actually lands in the
-					// previous band.
+					// 1280x720 never gets here: the band before it takes widths from 1025 to 1280
+					// with heights from 600 to 800.
 					if (Screen.width > 1280 && Screen.height > 720)
 					{
 						MuteWidth = 128;
@@ -667,7 +664,7 @@ public class GUIscript2 : MonoBehaviour
 							askingRate.fontSize = 20;
 							procenty.fontSize = 22;
 							loading.fontSize = 61;
-							heightCredits = (float)Screen.height * 3.5f;
+							heightCredits = Screen.height * 3.5f;
 						}
 					}
 				}
@@ -701,7 +698,7 @@ public class GUIscript2 : MonoBehaviour
 			AchvMenuOffScript = false;
 		}
 		SumTotalScore = PlayerPrefs.GetInt("SaveTotalScore");
-		GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 21), (float)(Screen.height / 2) - (float)Screen.height / 2f, (float)(Screen.width / 2), (float)(Screen.height / 6)), new GUIContent(" " + SumTotalScore), buttonStajl);
+		GUI.Label(new Rect(Screen.width / 2 - Screen.width / 21, Screen.height / 2 - Screen.height / 2f, Screen.width / 2, Screen.height / 6), new GUIContent(" " + SumTotalScore), buttonStajl);
 	}
 
 	/// <summary>
