@@ -61,13 +61,11 @@ public class EndLevel : MonoBehaviour {
 		GemsPerLevel(); 
 
         // get Res
-        float ScreenResX = Screen.width;
-        float ScreenResY = Screen.height;
-        float sX = ScreenResX;
-        float sY = ScreenResY;
+        float sX = Screen.width;
+        float sY = Screen.height;
 
-        // Font sizes by screen resolution. Ranges leave gaps, e.g. 1280x720 or 800x700 match no
-        // branch, and the styles then keep their Inspector sizes.
+        // Font sizes by screen resolution. Ranges leave gaps, e.g. 800x700 matches no branch, and
+        // the styles then keep their Inspector sizes.
         if (sX <= 480 && sY <= 320)
         {
             infoScoreStyle.fontSize = 13; // big font for focus
@@ -112,8 +110,8 @@ public class EndLevel : MonoBehaviour {
         if (EndTimer2Script.EndOfLevel && GUIscript2Script.async == null) 
         {
             // Score text indent scales with width, e.g. 1920 / 30 = 64 pixels on both axes.
-            int textIntend = Screen.width / 30; // 30
-            Score3DStyle.contentOffset = new Vector2 (textIntend, textIntend);
+            int textIndent = Screen.width / 30; // 30
+            Score3DStyle.contentOffset = new Vector2 (textIndent, textIndent);
 
             // These run every OnGUI call, several times per frame, while the panel is shown; they
             // only set state, so repeating them is harmless.
@@ -194,22 +192,22 @@ public class EndLevel : MonoBehaviour {
     public virtual void SetStarLevelEnd ()
     {
         // Run time used for the rating, in the same units as the thresholds below.
-        float tVirLoc = EndTimer2Script.newScore; 
+        float runTime = EndTimer2Script.newScore; 
 
         if (whatLevelID == 1) 
         {
-            if (tVirLoc >= 270)
+            if (runTime >= 270)
             {
                 StarMat.mainTexture = star1Gold;
                 starParticle1.gameObject.SetActive(true);
             }
-            else if (tVirLoc > 150 && tVirLoc < 270 )
+            else if (runTime > 150 && runTime < 270 )
             {
                 StarMat.mainTexture = star2Gold;
                 starParticle1.gameObject.SetActive(true);
                 starParticle2.gameObject.SetActive(true);
             }
-            else if (tVirLoc <= 150 && tVirLoc > 0)
+            else if (runTime <= 150 && runTime > 0)
             {
                 StarMat.mainTexture = star3Gold;
                 starParticle1.gameObject.SetActive(true);
@@ -220,18 +218,18 @@ public class EndLevel : MonoBehaviour {
 
         if (whatLevelID == 2) 
         {
-            if (tVirLoc >= 300)
+            if (runTime >= 300)
             {
                 StarMat.mainTexture = star1Gold;
                 starParticle1.gameObject.SetActive(true);
             }
-            else if (tVirLoc > 210 && tVirLoc < 300 )
+            else if (runTime > 210 && runTime < 300 )
             {
                 StarMat.mainTexture = star2Gold;
                 starParticle1.gameObject.SetActive(true);
                 starParticle2.gameObject.SetActive(true);
             }
-            else if (tVirLoc <= 210 && tVirLoc > 0)
+            else if (runTime <= 210 && runTime > 0)
             {
                 StarMat.mainTexture = star3Gold;
                 starParticle1.gameObject.SetActive(true);
@@ -242,18 +240,18 @@ public class EndLevel : MonoBehaviour {
 
         if (whatLevelID == 3) 
         {
-            if (tVirLoc >= 300)
+            if (runTime >= 300)
             {
                 StarMat.mainTexture = star1Gold;
                 starParticle1.gameObject.SetActive(true);
             }
-            else if (tVirLoc > 210 && tVirLoc < 300 )
+            else if (runTime > 210 && runTime < 300 )
             {
                 StarMat.mainTexture = star2Gold;
                 starParticle1.gameObject.SetActive(true);
                 starParticle2.gameObject.SetActive(true);
             }
-            else if (tVirLoc <= 210 && tVirLoc > 0)
+            else if (runTime <= 210 && runTime > 0)
             {
                 StarMat.mainTexture = star3Gold;
                 starParticle1.gameObject.SetActive(true);
@@ -264,18 +262,18 @@ public class EndLevel : MonoBehaviour {
 
         if (whatLevelID == 4) 
         {
-            if (tVirLoc >= 420)
+            if (runTime >= 420)
             {
                 StarMat.mainTexture = star1Gold;
                 starParticle1.gameObject.SetActive(true);
             }
-            else if (tVirLoc > 240 && tVirLoc < 420 )
+            else if (runTime > 240 && runTime < 420 )
             {
                 StarMat.mainTexture = star2Gold;
                 starParticle1.gameObject.SetActive(true);
                 starParticle2.gameObject.SetActive(true);
             }
-            else if (tVirLoc <= 240 && tVirLoc > 0)
+            else if (runTime <= 240 && runTime > 0)
             {
                 StarMat.mainTexture = star3Gold;
                 starParticle1.gameObject.SetActive(true);
@@ -286,18 +284,18 @@ public class EndLevel : MonoBehaviour {
 
         if (whatLevelID == 5) 
         {
-            if (tVirLoc >= 510)
+            if (runTime >= 510)
             {
                 StarMat.mainTexture = star1Gold;
                 starParticle1.gameObject.SetActive(true);
             }
-            else if (tVirLoc > 360 && tVirLoc < 510 )
+            else if (runTime > 360 && runTime < 510 )
             {
                 StarMat.mainTexture = star2Gold;
                 starParticle1.gameObject.SetActive(true);
                 starParticle2.gameObject.SetActive(true);
             }
-            else if (tVirLoc <= 360 && tVirLoc > 0)
+            else if (runTime <= 360 && runTime > 0)
             {
                 StarMat.mainTexture = star3Gold;
                 starParticle1.gameObject.SetActive(true);
@@ -308,18 +306,18 @@ public class EndLevel : MonoBehaviour {
 
         if (whatLevelID == 6) 
         {
-            if (tVirLoc >= 570)
+            if (runTime >= 570)
             {
                 StarMat.mainTexture = star1Gold;
                 starParticle1.gameObject.SetActive(true);
             }
-            else if (tVirLoc > 390 && tVirLoc < 570 )
+            else if (runTime > 390 && runTime < 570 )
             {
                 StarMat.mainTexture = star2Gold;
                 starParticle1.gameObject.SetActive(true);
                 starParticle2.gameObject.SetActive(true);
             }
-            else if (tVirLoc <= 390 && tVirLoc > 0)
+            else if (runTime <= 390 && runTime > 0)
             {
                 StarMat.mainTexture = star3Gold;
                 starParticle1.gameObject.SetActive(true);
@@ -330,18 +328,18 @@ public class EndLevel : MonoBehaviour {
 
         if (whatLevelID == 7) 
         {
-            if (tVirLoc >= 810)
+            if (runTime >= 810)
             {
                 StarMat.mainTexture = star1Gold;
                 starParticle1.gameObject.SetActive(true);
             }
-            else if (tVirLoc > 570 && tVirLoc < 810 )
+            else if (runTime > 570 && runTime < 810 )
             {
                 StarMat.mainTexture = star2Gold;
                 starParticle1.gameObject.SetActive(true);
                 starParticle2.gameObject.SetActive(true);
             }
-            else if (tVirLoc <= 570 && tVirLoc > 0)
+            else if (runTime <= 570 && runTime > 0)
             {
                 StarMat.mainTexture = star3Gold;
                 starParticle1.gameObject.SetActive(true);
@@ -352,18 +350,18 @@ public class EndLevel : MonoBehaviour {
 
         if (whatLevelID == 8) 
         {
-            if (tVirLoc >= 420)
+            if (runTime >= 420)
             {
                 StarMat.mainTexture = star1Gold;
                 starParticle1.gameObject.SetActive(true);
             }
-            else if (tVirLoc > 240 && tVirLoc < 420 )
+            else if (runTime > 240 && runTime < 420 )
             {
                 StarMat.mainTexture = star2Gold;
                 starParticle1.gameObject.SetActive(true);
                 starParticle2.gameObject.SetActive(true);
             }
-            else if (tVirLoc <= 240 && tVirLoc > 0)
+            else if (runTime <= 240 && runTime > 0)
             {
                 StarMat.mainTexture = star3Gold;
                 starParticle1.gameObject.SetActive(true);
