@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 
 [System.Serializable]
 public class countGameObject : MonoBehaviour
@@ -7,7 +6,7 @@ public class countGameObject : MonoBehaviour
 	public virtual void Start ()
 	{
 		// Counts only active objects tagged gem_red at start; the number is only logged.
-		int gems = ((ICollection) GameObject.FindGameObjectsWithTag("gem_red")).Count;
+		int gems = GameObject.FindGameObjectsWithTag("gem_red").Length;
 		Debug.Log("Gems number: " + gems);
 	}
 	

@@ -10,7 +10,7 @@ public class rainscript : MonoBehaviour
 	{
 		// Particles whose energy is above burstEnergy turn yellow, may spawn explosionObject, and
 		// are dropped; the others are copied into a shorter array and written back.
-		Particle[] particles = (Particle[])GetComponent<ParticleEmitter>().particles;
+		Particle[] particles = GetComponent<ParticleEmitter>().particles;
 		int[] keeps = new int[particles.Length];
 		int x = 0;
 		var i = 0;
@@ -30,7 +30,7 @@ public class rainscript : MonoBehaviour
 		Particle[] keepers = new Particle[x];
 		var j = 0;
 		while (j < x) {
-			keepers[j] = particles[(int)keeps[j]];
+			keepers[j] = particles[keeps[j]];
 			j++;
 		}
 		GetComponent<ParticleEmitter>().particles = keepers;

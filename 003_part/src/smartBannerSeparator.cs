@@ -24,11 +24,11 @@ public class smartBannerSeparator : MonoBehaviour {
         int bannerHeight = CalculateBannerHeight();
 
         // Integer division floors the height, e.g. a 50 pixel banner gives a 6 pixel separator.
-        float separatorHeight = (int)(bannerHeight/8);
+        float separatorHeight = bannerHeight/8;
         
         // The offset is added to the current position, so each call moves the separator again
         // rather than setting it.
-        separator.transform.position = new Vector3(separator.transform.position.x, separator.transform.position.y, separator.transform.position.z) 
+        separator.transform.position = separator.transform.position
             + new Vector3(0,Screen.height - bannerHeight - separatorHeight,0);
 
     }
