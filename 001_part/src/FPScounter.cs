@@ -33,7 +33,7 @@ public class FPScounter : MonoBehaviour {
 		if( timeleft <= 0.0f )
 		{
 			// Average of the per-frame rates over the interval, shown with two decimals.
-			GetComponent<GUIText>().text = "" + (accum/frames).ToString("f2");
+			GetComponent<GUIText>().text = (accum/frames).ToString("f2");
 			timeleft = updateInterval;
 			accum = 0.0f;
 			frames = 0;
